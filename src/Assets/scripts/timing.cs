@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Diagnostics;
+using Debug = UnityEngine.Debug;
 
 public class timing : MonoBehaviour {
 
