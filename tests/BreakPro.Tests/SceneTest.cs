@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The game's state is static, as in Unity: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts the host example's scene on a new data folder, with the game's state fresh.
+public abstract class SceneTest : IDisposable
+{
+    protected readonly string sDataFolder = Path.Combine(Path.GetTempPath(), "breakpro-test-" + Guid.NewGuid().ToString("N"));
+    protected Scene scGame;
+
+    protected SceneTest()
+    {
+        Directory.CreateDirectory(sDataFolder);
+        typeof(globals).TypeInitializer.Invoke(null, null);
+        Screen.SetResolution(1920, 1080, true);
+    }
+
+    protected Scene StartScene()
+    {
+        scGame = Scene.Create(sDataFolder);
+        Frames(2);
+        return scGame;
+    }
+
+    protected static void Frames(int iCount)
+    {
+        for (int i = 0; i < iCount; i++)
+        {
+            EngineHost.Frame();
+        }
+    }
+
+    protected static string Text(string sName)
+    {
+        return GameObject.Find(sName).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
+    public void Dispose()
+    {
+        if (scGame != null)
+        {
+            Assert.Empty(EngineHost.lstErrors);
+            scGame.sqlUser.Close();
+            scGame.sqlCompany.Close();
+        }
+        Directory.Delete(sDataFolder, true);
+    }
+}
