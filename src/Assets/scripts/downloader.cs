@@ -10,7 +10,7 @@ public class downloader : MonoBehaviour {
 
     public int doDownloadCheck(string sFile)
     {
-        string fullPath = globals.sDataPath + "/" + sFile;
+        string fullPath = globals.sDataPath + "/" + sFile + ".mp4";
         if (System.IO.File.Exists(fullPath))
         {
             print("found");
@@ -28,7 +28,7 @@ public class downloader : MonoBehaviour {
 
         globals.iDownloadStatus = 0;
 
-        string fullPath = globals.sDataPath + "/" + sFile;
+        string fullPath = globals.sDataPath + "/" + sFile + ".mp4";
         print(fullPath);
         if (System.IO.File.Exists(fullPath))
         {
