@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using SimpleSQL;
@@ -24,6 +25,10 @@ public class Scene
         Scene scNew = new Scene();
         EngineHost.NewScene();
         Application.persistentDataPath = sDataFolder;
+        // The game is installed in the data folder too, with breaklauncher.exe beside its data.
+        Application.dataPath = Path.Combine(sDataFolder, "BreakPro_Data");
+        Directory.CreateDirectory(Application.dataPath);
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "breaklauncher.exe"), Path.Combine(sDataFolder, "breaklauncher.exe"), true);
 
         for (int i = 1; i <= 50; i++)
         {

@@ -34,12 +34,24 @@ public abstract class SceneTest : IDisposable
         }
     }
 
+    // Runs frames until the condition holds, for at most ten seconds of real time.
+    protected static void FramesUntil(Func<bool> fnDone)
+    {
+        DateTime dtEnd = DateTime.Now.AddSeconds(10);
+        while (!fnDone() && DateTime.Now < dtEnd)
+        {
+            EngineHost.Frame();
+            System.Threading.Thread.Sleep(2);
+        }
+        Assert.True(fnDone());
+    }
+
     protected static string Text(string sName)
     {
         return GameObject.Find(sName).GetComponent<UnityEngine.UI.Text>().text;
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         if (scGame != null)
         {
