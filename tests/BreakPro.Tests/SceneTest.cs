@@ -15,8 +15,18 @@ public abstract class SceneTest : IDisposable
     protected SceneTest()
     {
         Directory.CreateDirectory(sDataFolder);
-        typeof(globals).TypeInitializer.Invoke(null, null);
+        ResetGlobals();
         Screen.SetResolution(1920, 1080, true);
+    }
+
+    // The state of a program that has just been started: every field as its declaration leaves it.
+    protected static void ResetGlobals()
+    {
+        foreach (System.Reflection.FieldInfo fiField in typeof(globals).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public))
+        {
+            fiField.SetValue(null, fiField.FieldType.IsValueType ? Activator.CreateInstance(fiField.FieldType) : null);
+        }
+        typeof(globals).TypeInitializer.Invoke(null, null);
     }
 
     protected Scene StartScene()

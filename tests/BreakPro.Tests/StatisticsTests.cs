@@ -1,0 +1,66 @@
+using UnityEngine;
+using Xunit;
+
+public class StatisticsTests : SceneTest
+{
+    static bool Shown(string sName)
+    {
+        return GameObject.Find(sName) != null;
+    }
+
+    static string Number(string sName)
+    {
+        return Text(sName).Replace(',', '.');
+    }
+
+    [Fact]
+    public void FirstQueryShowsTheLastSevenDays()
+    {
+        StartScene();
+        foreach (int iAgo in new[] { 60, 50, 3 * 86400 })
+        {
+            scGame.sqlUser.QueryGeneric("INSERT INTO tbl_views(timestamp, video, status) VALUES(strftime('%s','now') - ?, 101, 1)", iAgo);
+        }
+
+        globals.iProgramState = 5;
+        Frames(1);
+
+        Assert.True(Shown("Bar (6)"));
+        Assert.False(Shown("Bar (7)"));
+        Assert.Equal("2.0", Number("labStat1"));
+        Assert.Equal("1.0", Number("labStat3"));
+        Assert.Equal(1f, GameObject.Find("Bar (6)").transform.localScale.y);
+        Assert.Equal("3", Text("txtStatTotal"));
+        Assert.Equal("2", Text("txtStatDays"));
+        Assert.Equal("1.5", Number("txtStatAvg"));
+        Assert.Equal(System.DateTime.Now.Day + "\n" + System.DateTime.Now.Month, Text("BarLabel (6)"));
+    }
+
+    [Fact]
+    public void LongRangeIsShownInWeeks()
+    {
+        StartScene();
+        statistics stStatistics = scGame.Get<statistics>();
+        stStatistics.txtBegin.text = "1.1.2026";
+        stStatistics.txtEnd.text = "11.3.2026";
+
+        stStatistics.GetPersonalReport();
+
+        Assert.True(Shown("Bar (9)"));
+        Assert.False(Shown("Bar (10)"));
+        Assert.Equal("8\n1", Text("BarLabel (1)"));
+    }
+
+    [Fact]
+    public void EmptyRangeShowsZero()
+    {
+        StartScene();
+        scGame.Get<statistics>().SetScale(30);
+
+        Assert.True(Shown("Bar (29)"));
+        Assert.Equal("0.0", Number("labStat1"));
+        Assert.Equal("0", Text("txtStatTotal"));
+        Assert.Equal("0", Text("txtStatDays"));
+        Assert.Equal("0", Text("txtStatAvg"));
+    }
+}
