@@ -5,11 +5,6 @@ using Xunit;
 
 public class BrowserTests : SceneTest
 {
-    static bool Shown(string sName)
-    {
-        return GameObject.Find(sName) != null;
-    }
-
     [Fact]
     public void GroupIsShownAndAnExerciseSelected()
     {

@@ -56,6 +56,11 @@ public abstract class SceneTest : IDisposable
         Assert.True(fnDone());
     }
 
+    protected static bool Shown(string sName)
+    {
+        return GameObject.Find(sName) != null;
+    }
+
     protected static string Text(string sName)
     {
         return GameObject.Find(sName).GetComponent<UnityEngine.UI.Text>().text;

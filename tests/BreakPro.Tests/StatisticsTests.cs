@@ -3,11 +3,6 @@ using Xunit;
 
 public class StatisticsTests : SceneTest
 {
-    static bool Shown(string sName)
-    {
-        return GameObject.Find(sName) != null;
-    }
-
     static string Number(string sName)
     {
         return Text(sName).Replace(',', '.');
