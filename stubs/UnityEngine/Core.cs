@@ -224,18 +224,7 @@ namespace UnityEngine
         // One frame: Start where due, Update, then the coroutines; the clock moves on.
         public static void Frame()
         {
-            List<MonoBehaviour> lstActive = new List<MonoBehaviour>();
-            foreach (GameObject goItem in lstObjects.ToArray())
-            {
-                foreach (Component cItem in goItem.Components)
-                {
-                    MonoBehaviour mbItem = cItem as MonoBehaviour;
-                    if (mbItem != null && mbItem.isActiveAndEnabled)
-                    {
-                        lstActive.Add(mbItem);
-                    }
-                }
-            }
+            MonoBehaviour[] lstActive = Object.FindObjectsOfType<MonoBehaviour>().Where(mb => mb.enabled).ToArray();
             foreach (MonoBehaviour mbItem in lstActive)
             {
                 if (!mbItem.bStarted)
