@@ -211,7 +211,6 @@ namespace UnityEngine
             lstErrors.Clear();
             bQuit = false;
             Time.time = 0;
-            PlayerPrefs.Clear();
             Application.lstOpenedUrls.Clear();
         }
 

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -121,24 +122,36 @@ namespace UnityEngine
         }
     }
 
+    // Kept between runs, as Unity keeps them: "key=value" lines in a file of the user's data folder.
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, int> dicInts = new Dictionary<string, int>();
+        static string sFile { get { return Path.Combine(Application.persistentDataPath, "playerprefs.txt"); } }
+
+        static Dictionary<string, int> Read()
+        {
+            Dictionary<string, int> dicInts = new Dictionary<string, int>();
+            if (File.Exists(sFile))
+            {
+                foreach (string sLine in File.ReadAllLines(sFile))
+                {
+                    string[] sParts = sLine.Split('=');
+                    dicInts[sParts[0]] = int.Parse(sParts[1]);
+                }
+            }
+            return dicInts;
+        }
 
         public static void SetInt(string sKey, int iValue)
         {
+            Dictionary<string, int> dicInts = Read();
             dicInts[sKey] = iValue;
+            File.WriteAllLines(sFile, dicInts.Select(kv => kv.Key + "=" + kv.Value));
         }
 
         public static int GetInt(string sKey)
         {
             int iValue;
-            return dicInts.TryGetValue(sKey, out iValue) ? iValue : 0;
-        }
-
-        internal static void Clear()
-        {
-            dicInts.Clear();
+            return Read().TryGetValue(sKey, out iValue) ? iValue : 0;
         }
     }
 

@@ -37,16 +37,19 @@ public class BrowserTests : SceneTest
     }
 
     [Fact]
-    public void LastGroupAndExerciseAreRemembered()
+    public void LastGroupAndExerciseAreRememberedOnTheNextStart()
     {
-        scGame = Scene.Create(sDataFolder);
-        PlayerPrefs.SetInt("LastGroup", 4);
-        PlayerPrefs.SetInt("LastEx", 2);
-        Frames(2);
+        StartScene();
+        scGame.Get<exloader>().LoadImages(4);
+        scGame.Get<exloader>().hoverButtonsOn(3);
+        scGame.sqlUser.Close();
+        scGame.sqlCompany.Close();
+        ResetGlobals();
+        StartScene();
 
         Assert.Equal("Yläselän lämmitys", Text("ExLabel1"));
-        Assert.Equal(602, globals.iSelectedVideo);
-        Assert.True(Shown("exButton2Play"));
+        Assert.Equal(603, globals.iSelectedVideo);
+        Assert.True(Shown("exButton3Play"));
     }
 
     [Fact]
