@@ -33,7 +33,12 @@ public class Scene
         for (int i = 1; i <= 50; i++)
         {
             Add<Button>("exButton" + i);
-            Add<Button>("exButton" + i + "Play");
+            Button btnPlay = Add<Button>("exButton" + i + "Play");
+            // Each exercise item shows add or remove beside its own play button.
+            exiconhandler ehItem = new GameObject("exItem" + i).AddComponent<exiconhandler>();
+            ehItem.btnPlay = btnPlay;
+            ehItem.btnAddFav = Add<Button>("exButton" + i + "Fav");
+            ehItem.btnRmFav = Add<Button>("exButton" + i + "RmFav");
             Add<Image>("imgDownload" + i);
             foreach (string sLabel in new[] { "ExLabel", "exButtonPlayLabel", "exButtonFavLabel", "exButtonRmFavLabel" })
             {
@@ -62,7 +67,7 @@ public class Scene
         scNew.sqlCompany.databaseFile = "company.db";
 
         Assembly asmGame = typeof(globals).Assembly;
-        foreach (Type tScript in asmGame.GetTypes().Where(t => t.Namespace == null && typeof(MonoBehaviour).IsAssignableFrom(t)))
+        foreach (Type tScript in asmGame.GetTypes().Where(t => t.Namespace == null && typeof(MonoBehaviour).IsAssignableFrom(t) && t != typeof(exiconhandler)))
         {
             GameObject goScript = NewInactive(tScript.Name);
             scNew.dicScripts[tScript] = (MonoBehaviour)goScript.AddComponent(tScript);

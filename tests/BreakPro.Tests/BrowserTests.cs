@@ -80,19 +80,22 @@ public class BrowserTests : SceneTest
     public void FavouriteButtonsFollowTheSelectedExercise()
     {
         StartScene();
-        exiconhandler ehIcons = scGame.Get<exiconhandler>();
-        globals.iSelectedVideo = 101;
+        exloader exBrowser = scGame.Get<exloader>();
+        exBrowser.LoadImages(2);
+        exBrowser.exClick(3);
         Frames(1);
-        Assert.True(ehIcons.btnAddFav.gameObject.activeSelf);
-        Assert.False(ehIcons.btnRmFav.gameObject.activeSelf);
+        Assert.True(Shown("exButton3Fav"));
+        Assert.False(Shown("exButton3RmFav"));
+        Assert.False(Shown("exButton1Fav"));
 
         scGame.Get<favourites>().FavSelected();
         Frames(1);
-        Assert.False(ehIcons.btnAddFav.gameObject.activeSelf);
-        Assert.True(ehIcons.btnRmFav.gameObject.activeSelf);
+        Assert.False(Shown("exButton3Fav"));
+        Assert.True(Shown("exButton3RmFav"));
 
-        ehIcons.btnPlay.gameObject.SetActive(false);
+        exBrowser.LoadImages(6);
         Frames(1);
-        Assert.False(ehIcons.btnRmFav.gameObject.activeSelf);
+        Assert.False(Shown("exButton3Fav"));
+        Assert.False(Shown("exButton3RmFav"));
     }
 }
