@@ -220,9 +220,11 @@ namespace UnityEngine
             mbItem.SendMessageIfDefined("Awake");
         }
 
-        // One frame: Start where due, Update, then the coroutines; the clock moves on.
+        // One frame: Start where due, Update, then the coroutines that were waiting; the clock moves on.
         public static void Frame()
         {
+            // As in Unity, a routine started during this frame's Updates is resumed from the next frame on.
+            Coroutine[] lstWaiting = lstCoroutines.ToArray();
             MonoBehaviour[] lstActive = Object.FindObjectsOfType<MonoBehaviour>().Where(mb => mb.enabled).ToArray();
             foreach (MonoBehaviour mbItem in lstActive)
             {
@@ -239,7 +241,7 @@ namespace UnityEngine
                     mbItem.SendMessageIfDefined("Update");
                 }
             }
-            foreach (Coroutine coItem in lstCoroutines.ToArray())
+            foreach (Coroutine coItem in lstWaiting)
             {
                 if (IsReady(coItem.oWaitFor) && !Step(coItem))
                 {

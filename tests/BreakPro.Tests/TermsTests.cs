@@ -4,6 +4,14 @@ using Xunit;
 
 public class TermsTests : NetworkTest
 {
+    class SlowFrame : MonoBehaviour
+    {
+        void Update()
+        {
+            System.Threading.Thread.Sleep(200);
+        }
+    }
+
     terms StartTerms()
     {
         StartScene();
@@ -45,10 +53,14 @@ public class TermsTests : NetworkTest
         terms tmTerms = StartTerms();
         globals.iSettingsLanguage = 2;
         tmTerms.inputEmail.text = "user@example.com";
+        tmTerms.ConfirmEmail();
+        FramesUntil(() => tmTerms.iServerResponse == 1);
         tmTerms.inputPin.text = "12345";
         Frames(1);
-        Assert.Equal(0, tmTerms.iServerResponse);
+        Assert.Equal("The email address has not been linked to the licence", tmTerms.txtInstructionsL.text);
 
+        // Frames as slow as the server is fast: the answer has come before the frame's routines are resumed.
+        new GameObject("SlowFrame").AddComponent<SlowFrame>();
         tmTerms.inputPin.text = "123456";
         Frames(1);
         FramesUntil(() => tmTerms.iServerResponse == 1);
