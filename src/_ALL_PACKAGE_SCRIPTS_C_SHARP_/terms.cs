@@ -497,6 +497,7 @@ public class terms : MonoBehaviour {
                     globals.iProgramState = 4;
                 }
             } else {
+                sServerResponseMessage = www.downloadHandler.text;
                 globals.iProgramState = 1;
                 txtLicEndMessage.text = sServerResponseMessage;
             }

@@ -80,6 +80,7 @@ public class TermsTests : NetworkTest
         tmTerms.UpdateLicense("ACMECORPORATION000010000000000");
         FramesUntil(() => globals.iProgramState == 1);
 
+        Assert.Equal("status:4", tmTerms.txtLicEndMessage.text);
         Assert.True(tmTerms.goContentExpired.activeSelf);
         Assert.False(tmTerms.goContentRegister.activeSelf);
         Assert.False(tmTerms.goButtonBuy.activeSelf);
