@@ -51,6 +51,7 @@ public class TranslationTests : SceneTest
         Assert.Equal("FAVOURITES", scGame.Get<translator_programs2>().tabFavouritesP.text);
         translator_feedback tfFeedback = scGame.Get<translator_feedback>();
         Assert.Equal("Feedback", tfFeedback.txtFeedback.text);
+        Assert.Equal("Detail", tfFeedback.txtDetail.text);
         Assert.Equal("Low", tfFeedback.PrioDropdown.options[0]);
         Assert.Equal("Suggestion", tfFeedback.CatDropdown.options[1]);
         translator_player tpPlayer = scGame.Get<translator_player>();

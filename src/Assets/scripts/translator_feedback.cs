@@ -41,7 +41,7 @@ public class translator_feedback : MonoBehaviour {
 		if (globals.iSettingsLanguage == 2) {
 			txtFeedback.text = "Feedback";
 			txtSummary.text = "Summary";
-			txtDetail.text = "Detai";
+			txtDetail.text = "Detail";
 			txtCancel.text = "Cancel";
 			txtSubmit.text = "Submit";
 			txtDisclaimer.text = "Basic system information and a screenshot will be sent with your report."; 
