@@ -32,6 +32,18 @@ public class StatisticsTests : SceneTest
     }
 
     [Fact]
+    public void LoggedViewsAreCountedByTheirUser()
+    {
+        StartScene();
+        dbUser dbViews = scGame.Get<dbUser>();
+        dbViews.LogView(101, 1);
+        dbViews.LogView(102, 1);
+        long lNow = globals.ToUnixTime(System.DateTime.Now);
+
+        Assert.Equal(1, dbViews.QueryUserCount(lNow - 60, lNow + 60));
+    }
+
+    [Fact]
     public void LongRangeIsShownInWeeks()
     {
         StartScene();

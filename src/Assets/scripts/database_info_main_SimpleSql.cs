@@ -249,9 +249,9 @@ public class dbUser : MonoBehaviour
     string sSQL;
 
     sSQL = string.Empty;
-    sSQL = "INSERT INTO tbl_views(timestamp, video, status) VALUES(strftime('%s','now'), " + ivideo.ToString() + ", " + iStatus.ToString() + ")";
+    sSQL = "INSERT INTO tbl_views(timestamp, video, status, userkey) VALUES(strftime('%s','now'), " + ivideo.ToString() + ", " + iStatus.ToString() + ", ?)";
 
-     dbManager.QueryGeneric(sSQL);
+     dbManager.QueryGeneric(sSQL, globals.sSettingsUserCode);
   }
 
   //Clean up on Exit
