@@ -12,15 +12,16 @@ namespace UnityEngine
     {
         internal byte[] abBody;
         internal string sError;
+        readonly Task tRequest;
 
-        // Unity downloads in the background; here the request is done before the constructor returns.
+        // As in Unity, the request runs in the background until isDone.
         public WWW(string sUrl)
         {
-            WebFetch.Get(sUrl, out abBody, out sError, out int iStatus);
+            tRequest = Task.Run(() => WebFetch.Get(sUrl, out abBody, out sError, out int iStatus));
         }
 
-        public bool isDone { get { return true; } }
-        public float progress { get { return 1f; } }
+        public bool isDone { get { return tRequest.IsCompleted; } }
+        public float progress { get { return isDone ? 1f : 0f; } }
         public string error { get { return sError; } }
         public byte[] bytes { get { return abBody ?? new byte[0]; } }
         public int bytesDownloaded { get { return bytes.Length; } }
