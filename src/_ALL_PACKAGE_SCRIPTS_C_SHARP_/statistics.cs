@@ -181,7 +181,7 @@ public class statistics : MonoBehaviour {
         }
     }
 
-    void CompanyReportDownload(string sFile) {
+    IEnumerator CompanyReportDownload(string sFile) {
         string url = "https://reporting.mivilor.example/static/" + sFile;
         Debug.Log(url);
 
@@ -194,11 +194,12 @@ public class statistics : MonoBehaviour {
             if (www.error != null) {
                 iDownloadStatus = 2;
             }
+            yield return null;
         }
         if (www.error != null) {
             Debug.Log(www.error);
             iDownloadStatus = 2;
-            return;
+            yield break;
         } else {        
             string downloadPath = Application.persistentDataPath + "/company.db";
             System.IO.File.WriteAllBytes(downloadPath, www.bytes);
@@ -224,7 +225,7 @@ public class statistics : MonoBehaviour {
         globals.bStatCompany = true;
         dbCompany.Close();
         string sID = globals.sSettingsLicCode.Substring(0, 20);
-        CompanyReportDownload("" + sID + ".db");
+        StartCoroutine(CompanyReportDownload("" + sID + ".db"));
         fOwnDelay = Time.time + 2;
     }
 
@@ -253,7 +254,7 @@ public class statistics : MonoBehaviour {
             bHrModeUsersPrev = globals.bStatCompany;
         }
 
-        if ((Time.time >= fOwnDelay) && (fOwnDelay!= 0)) {
+        if ((Time.time >= fOwnDelay) && (fOwnDelay!= 0) && (iDownloadStatus != 1)) {
             fOwnDelay = 0;
             Search();
         }
