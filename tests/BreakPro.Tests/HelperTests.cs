@@ -91,6 +91,14 @@ public class HelperTests : SceneTest
         Assert.Equal(2000, globals.srt_begin[1]);
         Assert.Equal(4000, globals.srt_end[1]);
         Assert.Equal("Hei\nAloitetaan\n", scGame.Get<dbSrt>().outputText.text);
+
+        // A long video: every one of its subtitles is read.
+        scGame.sqlUser.QueryGeneric("WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 250)"
+            + " INSERT INTO tbl_srt SELECT 102, 1, i * 1000, i * 1000 + 900, 'Rivi ' || i FROM n");
+        globals.iSelectedVideo = 102;
+        scGame.Get<dbSrt>().LoadSrt();
+        Assert.Equal(251, globals.iSubtitleRows);
+        Assert.Equal("Rivi 250", globals.srt_subtitles[250]);
     }
 
     [Fact]

@@ -256,9 +256,9 @@ public class dbSrt : MonoBehaviour
       SimpleDataTable localTable = dbManager.QueryGeneric("select video, language, rowid, begin_time, end_time, subtitle from tbl_srt where language = " + globals.iSettingsLanguage.ToString() + " and video = " + globals.iSelectedVideo.ToString() + " order by rowid");
       int    iIndex = 0;
       print(iIndex);
-      globals.srt_subtitles = new string[200];
-      globals.srt_begin = new int[200];
-      globals.srt_end = new int[200];
+      globals.srt_subtitles = new string[localTable.rows.Count];
+      globals.srt_begin = new int[localTable.rows.Count];
+      globals.srt_end = new int[localTable.rows.Count];
       // Loop through all resulting rows in the table
       foreach (SimpleDataRow row in localTable.rows)
       {
