@@ -220,8 +220,9 @@ namespace UnityEngine
     {
         static string sCopyBuffer = string.Empty;
 
-        // Internal in Unity too: ClipboardHelper reaches it by reflection.
-        internal static string systemCopyBuffer
+        // Public in the Unity versions that these scripts use (those of UnityWebRequest.isNetworkError
+        // and GUIText), internal in older ones: ClipboardHelper reaches it by reflection.
+        public static string systemCopyBuffer
         {
             get { return sCopyBuffer; }
             set { sCopyBuffer = value; }
