@@ -62,6 +62,9 @@ public class statistics : MonoBehaviour {
 
         globals.ExitTimerReset();
 
+        // The typed dates are read before the chart is cleared.
+        dBegin = ParseDate(txtBegin.text);
+        dEnd = ParseDate(txtEnd.text);
         for (i = 0; i < 52; i++) {
             Bars[i].gameObject.SetActive(false);
             BarLabels[i].gameObject.SetActive(false);
@@ -73,9 +76,7 @@ public class statistics : MonoBehaviour {
         Int64 lDay;
         Int64 lNextday;
 
-        dBegin = ParseDate(txtBegin.text);
         dDay = dBegin;
-        dEnd = ParseDate(txtEnd.text);
         dEnd = dEnd.AddDays(1);
         int iTotalDays = (int)(dEnd - dDay).TotalDays;
 

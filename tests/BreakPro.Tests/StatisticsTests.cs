@@ -56,6 +56,11 @@ public class StatisticsTests : SceneTest
         Assert.True(Shown("Bar (9)"));
         Assert.False(Shown("Bar (10)"));
         Assert.Equal("8\n1", Text("BarLabel (1)"));
+
+        // A date in another format is refused, and the chart stays as it was.
+        stStatistics.txtEnd.text = "2026-03-11";
+        Assert.Throws<System.FormatException>(() => stStatistics.Search());
+        Assert.True(Shown("Bar (9)"));
     }
 
     [Fact]
