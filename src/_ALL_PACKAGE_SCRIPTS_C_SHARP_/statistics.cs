@@ -255,7 +255,7 @@ public class statistics : MonoBehaviour {
             bHrModeUsersPrev = globals.bStatCompany;
         }
 
-        if ((Time.time >= fOwnDelay) && (fOwnDelay!= 0) && (iDownloadStatus != 1)) {
+        if ((Time.time >= fOwnDelay) && (fOwnDelay!= 0) && (iDownloadStatus == 3)) {
             fOwnDelay = 0;
             Search();
         }
