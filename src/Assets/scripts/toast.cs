@@ -16,6 +16,7 @@ public class toast : MonoBehaviour {
 		myProcess.StartInfo.FileName = proc;
 		myProcess.StartInfo.Arguments = "-notify -"+globals.iSettingsLanguage.ToString();
 		myProcess.Start ();
+		myProcess.Dispose ();
 
 
 	}
