@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW
+    public class WWW : IDisposable
     {
         internal byte[] abBody;
         internal string sError;
@@ -25,6 +25,12 @@ namespace UnityEngine
         public string error { get { return sError; } }
         public byte[] bytes { get { return abBody ?? new byte[0]; } }
         public int bytesDownloaded { get { return bytes.Length; } }
+
+        // Releases the downloaded body.
+        public void Dispose()
+        {
+            abBody = null;
+        }
 
         public static string EscapeURL(string sText)
         {

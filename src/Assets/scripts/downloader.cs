@@ -104,6 +104,7 @@ public class downloader : MonoBehaviour {
               globals.iDownloadStatus = 1;
 
             }
+            www.Dispose();
            
         }
 
