@@ -268,6 +268,7 @@ public class dbSrt : MonoBehaviour
         iIndex++;
       }
       globals.iSubtitleRows = iIndex;
+      outputText.text = string.Empty;
       for (iIndex = 0; iIndex < globals.iSubtitleRows; iIndex++)
         {
           outputText.text += globals.srt_subtitles[iIndex] + "\n";
