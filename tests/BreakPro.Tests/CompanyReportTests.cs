@@ -12,7 +12,7 @@ using Xunit;
 public class CompanyReportTests : NetworkTest
 {
     [Fact]
-    public void CompanyDatabaseIsDownloadedAndItsFiguresShown()
+    public async Task CompanyDatabaseIsDownloadedAndItsFiguresShown()
     {
         StartScene();
         statistics stStatistics = scGame.Get<statistics>();
@@ -63,7 +63,7 @@ public class CompanyReportTests : NetworkTest
         Assert.Equal("-", stStatistics.txtUsers.text);
         mreAnswer.Set();
         FramesUntil(() => stStatistics.txtUsers.text != "-");
-        tServer.Wait();
+        await tServer;
         tlSlow.Stop();
 
         Assert.Equal("2", stStatistics.txtUsers.text);
