@@ -50,7 +50,7 @@ public class SettingsTests : SceneTest
     [Fact]
     public void OldDatabaseIsMigrated()
     {
-        int iOldGroups = (int)(globals.enRandGroup.clSonne | globals.enRandGroup.clRegen | globals.enRandGroup.clZeitdauer | globals.enRandGroup.clVormittag);
+        int iOldGroups = (int)(globals.enRandGroup.clGroup1 | globals.enRandGroup.clGroup6 | globals.enRandGroup.clGroup10 | globals.enRandGroup.clGroup13);
         using (SqliteConnection sqlOld = new SqliteConnection("Data Source=" + Path.Combine(sDataFolder, "breakpro.db")))
         {
             sqlOld.Open();
@@ -69,7 +69,7 @@ public class SettingsTests : SceneTest
         Assert.Equal("17.00", globals.sSettingsTimingEnd);
         Assert.Equal(31, globals.iSettingsDayMask);
         Assert.Equal("olduser", globals.sSettingsUserCode);
-        int iNewGroups = (int)(globals.enNewRandGroup.ncSonne | globals.enNewRandGroup.ncRegen | globals.enNewRandGroup.ncGeschenk | globals.enNewRandGroup.ncVormittag);
+        int iNewGroups = (int)(globals.enNewRandGroup.ncGroup1 | globals.enNewRandGroup.ncGroup6 | globals.enNewRandGroup.ncGroup9 | globals.enNewRandGroup.ncGroup12);
         Assert.Equal(iNewGroups, globals.iSettingsRandomGroups);
         Assert.Equal(iNewGroups, Setting("groups"));
         Assert.Equal("Neck and shoulder", scGame.Get<translator_programs>().exGroup1.text);

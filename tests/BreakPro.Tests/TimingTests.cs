@@ -26,7 +26,7 @@ public class TimingTests : SceneTest
     {
         StartScene();
         globals.iRandomSettings = 1;    // fewer than three favourites: the groups are used
-        globals.iSettingsRandomGroups = (int)globals.enNewRandGroup.ncRegen;    // group 6: 501..504
+        globals.iSettingsRandomGroups = (int)globals.enNewRandGroup.ncGroup6;    // group 6: 501..504
         foreach (int iVideo in new[] { 501, 502, 503 })
         {
             scGame.Get<dbUser>().LogView(iVideo, 1);

@@ -62,54 +62,54 @@ public class dbUser : MonoBehaviour
     {
       int iTemp2 = 0;
 
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clSonne) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup1) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncSonne;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup1;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clFrage) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup2) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncFrage;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup2;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clAbgang) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup3) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncAbgang;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup3;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clTageszeiten) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup4) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncTageszeiten;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup4;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clHauptsaison) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup5) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncHauptsaison;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup5;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clRegen) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup6) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncRegen;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup6;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clPersonalteil) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup7) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncPersonalteil;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup7;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGeschenklieferung) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup8) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncGeschenklieferung;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup8;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGeschenk) > 0
-       || (globals.iSettingsRandomGroups & (int)globals.enRandGroup.clZeitdauer) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup9) > 0
+       || (globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup10) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncGeschenk;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup9;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clNebensaison) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup11) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncNebensaison;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup10;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clUeberraschungsbericht) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup12) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncUeberraschungsbericht;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup11;
       }
-      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clVormittag) > 0)
+      if ((globals.iSettingsRandomGroups & (int)globals.enRandGroup.clGroup13) > 0)
       {
-        iTemp2 += (int)globals.enNewRandGroup.ncVormittag;
+        iTemp2 += (int)globals.enNewRandGroup.ncGroup12;
       }
       globals.iSettingsRandomGroups = iTemp2;
 

@@ -9,37 +9,37 @@ public static class globals
     [Flags]
     public enum enRandGroup
     {
-        clSonne = 1 << 0,
-        clFrage = 1 << 1,
-        clAbgang = 1 << 2,
-        clTageszeiten = 1 << 3,
-        clHauptsaison = 1 << 4,
-        clRegen = 1 << 5,
-        clPersonalteil = 1 << 6,
-        clGeschenklieferung = 1 << 7,
-        clGeschenk = 1 << 8,
-        clZeitdauer = 1 << 9,
-        clNebensaison = 1 << 10,
-        clUeberraschungsbericht = 1 << 11,
-        clVormittag = 1 << 12
+        clGroup1 = 1 << 0,
+        clGroup2 = 1 << 1,
+        clGroup3 = 1 << 2,
+        clGroup4 = 1 << 3,
+        clGroup5 = 1 << 4,
+        clGroup6 = 1 << 5,
+        clGroup7 = 1 << 6,
+        clGroup8 = 1 << 7,
+        clGroup9 = 1 << 8,
+        clGroup10 = 1 << 9,
+        clGroup11 = 1 << 10,
+        clGroup12 = 1 << 11,
+        clGroup13 = 1 << 12
     }
 
     // Exercise groups for random play: flag k is exercise group k + 1.
     [Flags]
     public enum enNewRandGroup
     {
-        ncSonne = 1 << 0,
-        ncFrage = 1 << 1,
-        ncAbgang = 1 << 2,
-        ncTageszeiten = 1 << 3,
-        ncHauptsaison = 1 << 4,
-        ncRegen = 1 << 5,
-        ncPersonalteil = 1 << 6,
-        ncGeschenklieferung = 1 << 7,
-        ncGeschenk = 1 << 8,
-        ncNebensaison = 1 << 9,
-        ncUeberraschungsbericht = 1 << 10,
-        ncVormittag = 1 << 11
+        ncGroup1 = 1 << 0,
+        ncGroup2 = 1 << 1,
+        ncGroup3 = 1 << 2,
+        ncGroup4 = 1 << 3,
+        ncGroup5 = 1 << 4,
+        ncGroup6 = 1 << 5,
+        ncGroup7 = 1 << 6,
+        ncGroup8 = 1 << 7,
+        ncGroup9 = 1 << 8,
+        ncGroup10 = 1 << 9,
+        ncGroup11 = 1 << 10,
+        ncGroup12 = 1 << 11
     }
 
     public static bool bFavouritesView;
