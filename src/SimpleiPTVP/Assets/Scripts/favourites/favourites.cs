@@ -61,21 +61,21 @@ public class favourites : MonoBehaviour {
 		public void RmFav(int iFav) {
 
 			int b = 0;
-			bool b1 = false;
+			bool bFound = false;
 
 			// Shift the items after the target item down by one
 
 			for (b = 0; b < globals.iFavCount; b++) {
-				if (b1 == true) {
+				if (bFound == true) {
 					globals.iFavourites [b - 1] = globals.iFavourites [b];
 				} else {
 					if (globals.iFavourites[b] == iFav) 
-						b1 = true;
+						bFound = true;
 				}
 			}			
 
 			// Update total
-			if (b1 == true)
+			if (bFound == true)
 				globals.iFavCount--;
 			globals.bSettingsNeedSave = true;
 
