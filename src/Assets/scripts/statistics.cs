@@ -226,7 +226,7 @@ public class statistics : MonoBehaviour {
         globals.bStatCompany = true;
         dbCompany.Close();
         string sID = globals.sSettingsLicCode.Substring(0, 20);
-        StartCoroutine(CompanyReportDownload("" + sID + ".db"));
+        StartCoroutine(CompanyReportDownload(sID + ".db"));
         fOwnDelay = Time.time + 2;
     }
 
